@@ -108,7 +108,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             }
 
             bool overwrite = param.overWrite;
-            string direction = param.direction;
+            int direction = param.direction;
             double minimumSlope = param.minimumSlope;
 
             //lets call the service
