@@ -228,7 +228,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
 
                 foreach (string layerPath in layerNames)
                 {
-                    added.Add(_mapLayerService.GetLayerFilePath(layerPath));
+                    added.Add(Path.GetFileName(_mapLayerService.GetLayerFilePath(layerPath)));
                 }
                
 

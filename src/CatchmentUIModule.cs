@@ -29,6 +29,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             menu.DropDownItems.Add("Catchment delineation", null, delegate { ShowView<DelineationWizard>(); });
             menu.DropDownItems.Add("Connection tool", null, delegate { ShowView<ConnectionWizard>(); });
             menu.DropDownItems.Add("Catchment slope && length", null, delegate { ShowView<SlopeAndLengthForm>(); });
+            menu.DropDownItems.Add("Catchment processing", null, delegate { ShowView<ProcessingWizard>(); });
             _rootWorkItem.UIExtensionSites[MainMenuSite].Add(menu);
         }
 
