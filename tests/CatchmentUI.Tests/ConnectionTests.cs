@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using LANNOLOR.Welrilio.DataModule.Interface.EventArgs;
-using LANNOLOR.Welrilio.DataModule.Interface.Services;
 using LANNOLOR.Welrilio.Infrastructure.Interface.Services;
 using Xunit;
 
@@ -36,6 +35,21 @@ namespace CatchmentUI.Tests
         }
 
         [Fact]
+        public void Progress_bar_takes_its_maximum_from_the_start_and_hides_when_finished()
+        {
+            using (Host host = new Host())
+            {
+                host.Open("Connection tool");
+                var progress = host.RecordProgress();
+
+                host.Click("btnRun");
+
+                Assert.Equal("Started.:True/5", progress[0]);
+                Assert.Equal("Finished.:False/5", progress[progress.Count - 1]);
+            }
+        }
+
+        [Fact]
         public void Network_types_are_the_type_4_status_codes_refilled_when_m_StatusCode_synchronises()
         {
             using (Host host = new Host())
@@ -44,7 +58,7 @@ namespace CatchmentUI.Tests
                 ComboBox networkType = host.Find<ComboBox>("cbNetworkType");
                 Assert.Equal(new[] { "All", "Combined", "Sanitary", "Storm" }, networkType.Items.Cast<string>());
 
-                ((DataTableContainer)host.WorkItem.Services.Get<IDataTableContainer>()).Table("m_StatusCode").Rows.Add("Foul", "4");
+                host.Table("m_StatusCode").Rows.Add("Foul", "4");
                 host.Fire("DbTableSynchronizing", new DbCmdEventArgs(new Dictionary<string, List<CommandResultInfo>> { { "msm_Node", new List<CommandResultInfo>() } }));
                 Assert.Equal(4, networkType.Items.Count);
 

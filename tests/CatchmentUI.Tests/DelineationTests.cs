@@ -1,6 +1,11 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using LANNOLOR.Welrilio.Infrastructure.Interface;
 using LANNOLOR.Welrilio.Infrastructure.Interface.Services;
+using LANNOLOR.Welrilio.ProjectNodeData.Interface;
+using Microsoft.Practices.CompositeUI.Utility;
 using Xunit;
 
 namespace CatchmentUI.Tests
@@ -27,6 +32,18 @@ namespace CatchmentUI.Tests
         }
 
         [Fact]
+        public void Preview_runs_the_engine_in_preview_mode_and_shows_no_count()
+        {
+            using (Host host = OpenOnNodes())
+            {
+                host.Click("btnPreview");
+
+                Assert.Contains("preview=True", HostLog.Lines.Single(line => line.StartsWith("DelineationEngine.Process")));
+                Assert.Equal("", host.Find<TextBox>("tbResult").Text);
+            }
+        }
+
+        [Fact]
         public void Progress_bar_shows_on_start_and_hides_when_finished()
         {
             using (Host host = OpenOnNodes())
@@ -48,9 +65,14 @@ namespace CatchmentUI.Tests
                 host.Check("radioButton_d4_digitize");
                 Assert.False(host.Find<Button>("btnRun").Enabled);
 
-                Host.AnswerPolygon("0,0;40,0;40,30;0,30");
+                Host.AnswerPolygon("0,0;80,0;80,80;0,80");
                 host.Click("btnDigitize");
                 Assert.True(host.Find<Button>("btnRun").Enabled);
+                host.Click("btnReset");
+                Assert.False(host.Find<Button>("btnRun").Enabled);
+
+                Host.AnswerPolygon("0,0;40,0;40,30;0,30");
+                host.Click("btnDigitize");
                 host.Click("btnRun");
 
                 Assert.Equal("2 catctments have been delineated", host.Find<TextBox>("tbResult").Text);
@@ -75,6 +97,26 @@ namespace CatchmentUI.Tests
                 Assert.Equal("", host.Find<Label>("labelWarning").Text);
                 host.Click("btnRun");
                 Assert.Equal("2 catctments have been delineated", host.Find<TextBox>("tbResult").Text);
+            }
+        }
+
+        [Fact]
+        public void Map_edits_refresh_the_selection_check_and_the_layer_lists()
+        {
+            using (Host host = OpenOnNodes())
+            {
+                string parks = Path.Combine(Host.DataFolder, "layers", "parks.shp");
+                host.Check("radioButton_d4_selectExist");
+                host.Find<ComboBox>("comboBoxPolygons").SelectedItem = parks;
+
+                host.Table("MapSelection").Rows.Add("Parks", "1");
+                host.Fire("DbViewOperationNotification", new DbViewOpEventArgs());
+                Assert.Equal("", host.Find<Label>("labelWarning").Text);
+                Assert.True(host.Find<Button>("btnRun").Enabled);
+
+                host.RemoveRow("MapLayer", "Name = 'Parks'");
+                host.Fire("topic://SymbologyViewModule/SymbologyRemoveLayerEvent", new DataEventArgs<Dictionary<string, IProjectData>>(new Dictionary<string, IProjectData>()));
+                Assert.DoesNotContain(parks, host.Find<ComboBox>("comboBoxPolygons").Items.Cast<string>());
             }
         }
 

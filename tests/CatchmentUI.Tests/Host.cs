@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Example;
+using LANNOLOR.Welrilio.DataModule.Interface.Services;
 using LANNOLOR.Welrilio.Infrastructure.Interface;
 using LANNOLOR.Welrilio.Infrastructure.Interface.Services;
 using Microsoft.Practices.CompositeUI;
@@ -62,6 +64,19 @@ namespace CatchmentUI.Tests
         public void Check(string radioButton)
         {
             Find<RadioButton>(radioButton).PerformClick();
+        }
+
+        /// <summary>
+        /// A table of the project, as the host's own editing changes it.
+        /// </summary>
+        public DataTable Table(string name)
+        {
+            return ((DataTableContainer)WorkItem.Services.Get<IDataTableContainer>()).Table(name);
+        }
+
+        public void RemoveRow(string table, string filter)
+        {
+            Table(table).Rows.Remove(Table(table).Select(filter).Single());
         }
 
         public void Fire(string topic, EventArgs e)

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LANNOLOR.Welrilio.DataModule.Interface.EventArgs;
-using LANNOLOR.Welrilio.DataModule.Interface.Services;
 using LANNOLOR.Welrilio.Infrastructure.Interface.Services;
 using LANNOLOR.Welrilio.ProjectNodeData.Interface;
 using Microsoft.Practices.CompositeUI.Utility;
@@ -128,11 +127,10 @@ namespace CatchmentUI.Tests
                 Choose(host, "listBoxLayers", "roads.shp", "btnAddLayer");
                 Choose(host, "listBoxComponents", "BOD", "btnAddComponent");
                 Choose(host, "listBoxComponents", "TSS", "btnAddComponent");
-                DataTableContainer data = (DataTableContainer)host.WorkItem.Services.Get<IDataTableContainer>();
 
-                data.Table("MapLayer").Rows.Remove(data.Table("MapLayer").Select("Name = 'Roads'").Single());
+                host.RemoveRow("MapLayer", "Name = 'Roads'");
                 host.Fire("topic://SymbologyViewModule/SymbologyRemoveLayerEvent", new DataEventArgs<Dictionary<string, IProjectData>>(new Dictionary<string, IProjectData>()));
-                data.Table("msm_ADComponent").Rows.Remove(data.Table("msm_ADComponent").Select("MUID = 'BOD'").Single());
+                host.RemoveRow("msm_ADComponent", "MUID = 'BOD'");
                 host.Fire("DbTableSynchronizing", new DbCmdEventArgs(new Dictionary<string, List<CommandResultInfo>> { { "msm_ADComponent", new List<CommandResultInfo>() } }));
 
                 Assert.Equal(new[] { "roofs.shp" }, host.Find<ListBox>("listBoxChosenLayers").Items.Cast<string>());

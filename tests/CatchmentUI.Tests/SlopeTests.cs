@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LANNOLOR.Welrilio.Infrastructure.Interface.Services;
+using LANNOLOR.Welrilio.ProjectNodeData.Interface;
+using Microsoft.Practices.CompositeUI.Utility;
 using Xunit;
 
 namespace CatchmentUI.Tests
@@ -77,6 +80,19 @@ namespace CatchmentUI.Tests
 
                 Assert.Equal("start5:True/5", progress[0]);
                 Assert.Equal("finished:False/5", progress[progress.Count - 1]);
+            }
+        }
+
+        [Fact]
+        public void Symbology_changes_refill_the_layer_lists()
+        {
+            using (Host host = OpenWithLayers())
+            {
+                host.RemoveRow("MapLayer", "Name = 'DEM'");
+
+                host.Fire("topic://Symbology/SymbologySettingModified", new DataEventArgs<Dictionary<string, IProjectData>>(new Dictionary<string, IProjectData>()));
+
+                Assert.Empty(host.Find<ComboBox>("cbxDEM").Items);
             }
         }
 
