@@ -70,6 +70,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
         {
             _presenter.OnViewReady();
             _presenter.Startup();
+            listBoxLayers.Items.Add("Catchment");
             _presenter.FillLayers(listBoxLayers);
             _presenter.FillComponents(listBoxComponents);
             _presenter.FillTACurves(cbTACurve);

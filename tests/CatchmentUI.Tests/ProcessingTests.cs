@@ -66,7 +66,7 @@ namespace CatchmentUI.Tests
         {
             using (Host host = OpenProcessing())
             {
-                Choose(host, "listBoxLayers", "roofs.shp", "btnAddLayer");
+                Choose(host, "listBoxLayers", "Catchment", "btnAddLayer");
                 Choose(host, "listBoxLayers", "roads.shp", "btnAddLayer");
                 Choose(host, "listBoxComponents", "TSS", "btnAddComponent");
                 DataGridView layers = host.Find<DataGridView>("dataGridViewLayers");
@@ -80,7 +80,7 @@ namespace CatchmentUI.Tests
 
                 host.Click("btnRun");
 
-                Assert.Contains("ICatchmentProcessing.Imperviousnes(layers=" + LayerPath("roofs.shp") + "=90; " + LayerPath("roads.shp") + "=70, components=TSS=1.5,2.5)", HostLog.Lines);
+                Assert.Contains("ICatchmentProcessing.Imperviousnes(layers=Catchment=90; " + LayerPath("roads.shp") + "=70, components=TSS=1.5,2.5)", HostLog.Lines);
             }
         }
 
