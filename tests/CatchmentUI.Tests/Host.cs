@@ -24,6 +24,13 @@ namespace CatchmentUI.Tests
     {
         public static readonly string DataFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
 
+        static Host()
+        {
+            // Mono's file dialog starts in the Desktop folder when the folder it remembers is gone,
+            // and first shows a message box when that is missing too.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.DoNotVerify));
+        }
+
         public Host(string projectFile = null)
         {
             HostLog.Lines.Clear();
