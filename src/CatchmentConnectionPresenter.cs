@@ -140,7 +140,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             }
             else
             {
-                sFilename = System.IO.Path.GetTempFileName().Replace(".tmp", ".txt");
+                sFilename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".txt");
             }
 
             IGeocoding engine = WorkItem.Services.Get<IGeocoding>();
@@ -164,7 +164,8 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             }
 
             // Refreshes after the engine call so the map draws the new connections.
-            selectionLayerService.RefreshMap(false, false);
+            if (selectionLayerService != null)
+                selectionLayerService.RefreshMap(false, false);
 
         }
 

@@ -230,7 +230,8 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
                 {
                     added.Add(Path.GetFileName(_mapLayerService.GetLayerFilePath(layerPath)));
                 }
-               
+                // "Catchment" is no map layer, but stays a layer to choose.
+                added.Add("Catchment");
 
                 // On refresh, a "Catchment" entry is kept if the box had one, because it is not a
                 // map layer and Clear would drop it.

@@ -104,7 +104,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             }
             else
             {
-                sFilename = System.IO.Path.GetTempFileName().Replace(".tmp", ".txt");
+                sFilename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".txt");
             }
 
             bool overwrite = param.overWrite;

@@ -143,7 +143,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             }
             else
             {
-                sFilename = System.IO.Path.GetTempFileName().Replace(".tmp", ".txt");
+                sFilename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".txt");
             }
 
 
@@ -156,8 +156,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
                 _engine = new DelineationEngine.DelineationEngine(this.WorkItem);
             }
 
-            // The first argument is always passed as an empty string.
-            _engine.Process("", param, bPreviewMode, bPreProcessed);
+            _engine.Process(sFilename, param, bPreviewMode, bPreProcessed);
         }
 
         #region Event handler methods

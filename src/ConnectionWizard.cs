@@ -208,11 +208,12 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
            if (dlg.ShowDialog() == DialogResult.OK)
            {
                txtConfigFile.Text = dlg.FileName;
-               // The loader's result replaces _param. If it returns null, the method returns
-               // before the page is refreshed.
-               _param = (ConnectionParameters)ParameterUtil.loadUserConfig(_param, txtConfigFile.Text);
-               if (null == _param)
+               // The loader's result replaces _param. If it returns null, _param is kept and the
+               // method returns before the page is refreshed.
+               ConnectionParameters loaded = (ConnectionParameters)ParameterUtil.loadUserConfig(_param, txtConfigFile.Text);
+               if (null == loaded)
                    return;
+               _param = loaded;
                _param.isLoadUserConfig = true;
                UpdatePage();
            }
@@ -251,8 +252,8 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
            cbPipePara.Enabled = chbOnlyToPipe.Checked && rdToNPipe.Checked;
            cbCondition.Enabled = chbOnlyToPipe.Checked && rdToNPipe.Checked;
            cbItemParam.Enabled = chbOnlyToPipe.Checked && rdToNPipe.Checked;
-           // Item parameter columns are loaded only while the list is empty. The first load that
-           // runs with a presenter decides the list.
+           // Item parameter columns are loaded only while the list is empty. A change of item type
+           // empties it, so the next load that runs with a presenter reads the new source table.
            if (cbItemParam.Items.Count <= 0)
                addComboBoxItems(cbItemParam, _sourceTable);
         }
@@ -302,6 +303,10 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
                    _sourceTable = "msm_Catchment";
                    break;
            }
+           // A method the new item type can't use is replaced by the nearest node.
+           if (rdToNNodeWithinCatchment.Checked && !rdToNNodeWithinCatchment.Enabled)
+               rdToNNode.Checked = true;
+           cbItemParam.Items.Clear();
 
            UpdateOtherControls();
 

@@ -39,8 +39,6 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
         {
             InitializeComponent();
             radioPointLayer.Checked = true;
-            comboBoxPointLayer.SelectedIndex = 0;
-            comboBoxLineLayer.SelectedIndex = 0;
 
             // Labels
             radioLineLayer.Text = Resources.DelineationWizard_Generate_Catchment_on_basis_of_line_layer;
@@ -80,6 +78,8 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             Resources.DelineationWizard_Pumps,
             Resources.DelineationWizard_Orifices, 
             Resources.DelineationWizard_Valves});
+            comboBoxPointLayer.SelectedIndex = 0;
+            comboBoxLineLayer.SelectedIndex = 0;
 
         }
 

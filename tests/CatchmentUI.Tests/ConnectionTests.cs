@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LANNOLOR.Welrilio.DataModule.Interface.EventArgs;
 using LANNOLOR.Welrilio.Infrastructure.Interface.Services;
+using LANNOLOR.Welrilio.MapView.Interface.Services;
 using Xunit;
 
 namespace CatchmentUI.Tests
@@ -31,6 +33,36 @@ namespace CatchmentUI.Tests
                     "IGeocoding.geocode(netWorkType=2, maxDistance=50, connectionType=4, maxDiameter=0.5, itemSQL=Diameter >= (select Width from msm_Catchment where muid = '{0}'))",
                     "RefreshMap(False, False)"
                 }, HostLog.Lines.Skip(HostLog.Lines.Count - 2));
+            }
+        }
+
+        [Fact]
+        public void Changing_the_item_type_drops_the_method_and_columns_of_the_old_type()
+        {
+            using (Host host = new Host())
+            {
+                host.Open("Connection tool");
+                ComboBox itemType = host.Find<ComboBox>("cbItemType");
+                itemType.SelectedIndex = 1;
+                host.Check("rdToNNodeWithinCatchment");
+                itemType.SelectedIndex = 0;
+                host.Click("btnRun");
+                Assert.Contains("connectionType=0,", HostLog.Lines.Single(line => line.StartsWith("IGeocoding.geocode(")));
+                Assert.Equal(new[] { "MUID", "Area", "Width" }, host.Find<ComboBox>("cbItemParam").Items.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void Run_without_the_map_accessor_still_connects()
+        {
+            using (Host host = new Host())
+            {
+                host.WorkItem.Services.Add<IMapViewAccessor>(null);
+                host.Open("Connection tool");
+
+                host.Click("btnRun");
+
+                Assert.StartsWith("IGeocoding.geocode(", HostLog.Lines.Last());
             }
         }
 
@@ -87,6 +119,13 @@ namespace CatchmentUI.Tests
                 Assert.Equal("Load Points", host.Find<ComboBox>("cbItemType").Text);
                 Assert.True(host.Find<RadioButton>("rdToNNodeWithinCatchment").Checked);
                 Assert.Equal(25, host.Find<NumericUpDown>("nudMaxDist").Value);
+
+                string unreadable = Host.TempFile("unreadable.xml");
+                File.WriteAllText(unreadable, "not xml");
+                Host.AnswerOpenFile(unreadable);
+                host.Click("btnConfigFile");
+                host.Click("btnRun");
+                Assert.StartsWith("IGeocoding.geocodeLoadPoints(netWorkType=0, maxDistance=25, connectionType=1,", HostLog.Lines.Single(line => line.StartsWith("IGeocoding.")));
             }
         }
     }

@@ -145,6 +145,9 @@ namespace CatchmentUI.Tests
                 Assert.True(host.Find<RadioButton>("radioButton_d4_digitize").Checked);
                 Assert.True(host.Find<Button>("btnRun").Enabled);
                 Assert.Equal("DisplayTrackPolygon(0,0;40,0;40,30;0,30, True, True)", HostLog.Lines[HostLog.Lines.Count - 1]);
+
+                host.Click("btnRun");
+                Assert.EndsWith("configFile=" + file + ")", HostLog.Lines.Single(line => line.StartsWith("DelineationEngine.Process")));
             }
         }
     }

@@ -123,6 +123,7 @@ namespace CatchmentUI.Tests
         {
             using (Host host = OpenProcessing())
             {
+                Choose(host, "listBoxLayers", "Catchment", "btnAddLayer");
                 Choose(host, "listBoxLayers", "roofs.shp", "btnAddLayer");
                 Choose(host, "listBoxLayers", "roads.shp", "btnAddLayer");
                 Choose(host, "listBoxComponents", "BOD", "btnAddComponent");
@@ -133,11 +134,11 @@ namespace CatchmentUI.Tests
                 host.RemoveRow("msm_ADComponent", "MUID = 'BOD'");
                 host.Fire("DbTableSynchronizing", new DbCmdEventArgs(new Dictionary<string, List<CommandResultInfo>> { { "msm_ADComponent", new List<CommandResultInfo>() } }));
 
-                Assert.Equal(new[] { "roofs.shp" }, host.Find<ListBox>("listBoxChosenLayers").Items.Cast<string>());
+                Assert.Equal(new[] { "Catchment", "roofs.shp" }, host.Find<ListBox>("listBoxChosenLayers").Items.Cast<string>());
                 Assert.DoesNotContain("roofs.shp", host.Find<ListBox>("listBoxLayers").Items.Cast<string>());
                 Assert.Equal(new[] { "TSS" }, host.Find<ListBox>("listBoxChosenComponents").Items.Cast<string>());
                 Assert.Equal(new[] { "Description", "TSS" }, host.Find<DataGridView>("dataGridViewAD").Columns.Cast<DataGridViewColumn>().Select(column => column.HeaderText));
-                Assert.Equal(1, host.Find<DataGridView>("dataGridViewLayers").Rows.Count);
+                Assert.Equal(2, host.Find<DataGridView>("dataGridViewLayers").Rows.Count);
             }
         }
     }
