@@ -271,19 +271,16 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
                 // check which type of area
                 switch (_param.areatype)
                 {
-                    // These literal case values stand for the AreaType members named in the
-                    // comments. Keep them in step with the enum, because the loaded value is
-                    // compared as a plain int.
-                    case 1: //(int)AreaType.CompleteModelNetwok;
+                    case (int)AreaType.CompleteModelNetwok:
                         // Setting Checked raises the CheckedChanged handlers, which re-run
                         // EnableDisableArea and UpdateExecutionButtons. The button state therefore
                         // follows each step of the restore.
                         radioButton_d4_complete.Checked = true;
                         break;
-                    case 3: //(int)AreaType.DigitiseArea;
+                    case (int)AreaType.DigitiseArea:
                         radioButton_d4_digitize.Checked = true;
                         break;
-                    case 2: //(int)AreaType.SelectedPolygon;
+                    case (int)AreaType.SelectedPolygon:
                         // The polygon name is written into the drop-down before its radio button
                         // is checked. That way the handler fired by the check already sees the
                         // loaded selection.
