@@ -309,7 +309,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
 
                         if(!layers.ContainsKey(layerkey))
                         {
-                            layers.Add(Path.GetFileName(sFilesPath), sFilesPath);
+                            layers.Add(layerkey, sFilesPath);
 
                         }
                     }
@@ -389,8 +389,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             LANNOLOR.Welrilio.SharedComponents.Point2D[] polyCoord = new LANNOLOR.Welrilio.SharedComponents.Point2D[sCoordinates.Length];
 
             //temporarily change the culture
-            System.Threading.Thread thisThread = System.Threading.Thread.CurrentThread;
-            System.Globalization.CultureInfo culDef = thisThread.CurrentCulture;
+            System.Globalization.CultureInfo culDef = System.Threading.Thread.CurrentThread.CurrentCulture;
             // Forces "." as the decimal separator so coordinates parse the same under any user
             // locale. The previous culture is restored after the loop.
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
@@ -400,8 +399,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             {
                 string[] coord = strPoint.Split(',');
 
-                LANNOLOR.Welrilio.SharedComponents.Point2D myPoint = new LANNOLOR.Welrilio.SharedComponents.Point2D(double.Parse(coord[0]), double.Parse(coord[1]));
-                polyCoord[iCont++] = myPoint;
+                polyCoord[iCont++] = new LANNOLOR.Welrilio.SharedComponents.Point2D(double.Parse(coord[0]), double.Parse(coord[1]));
             }
             //restore to the default culture override language
             System.Threading.Thread.CurrentThread.CurrentCulture = culDef;

@@ -107,13 +107,9 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
                 sFilename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".txt");
             }
 
-            bool overwrite = param.overWrite;
-            int direction = param.direction;
-            double minimumSlope = param.minimumSlope;
-
             //lets call the service
 
-            _catchmentSlopeService.CalculateSlopeLength(WorkItem, overwrite, minimumSlope, direction, param.lineLayer, param.demLayer, 1);
+            _catchmentSlopeService.CalculateSlopeLength(WorkItem, param.overWrite, param.minimumSlope, param.direction, param.lineLayer, param.demLayer, 1);
         }
 
         #region IUIHandler Members

@@ -174,8 +174,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
                 LANNOLOR.Welrilio.SharedComponents.Point2D[] polyCoord = new LANNOLOR.Welrilio.SharedComponents.Point2D[sCoordinates.Length];
 
                 //temporarily change the culture
-                System.Threading.Thread thisThread = System.Threading.Thread.CurrentThread;
-                System.Globalization.CultureInfo culDef = thisThread.CurrentCulture;
+                System.Globalization.CultureInfo culDef = System.Threading.Thread.CurrentThread.CurrentCulture;
                 // Forces "." as the decimal separator so parsing does not depend on the user
                 // locale. The previous culture is restored after the loop.
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
@@ -185,8 +184,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
                 {
                     string[] coord = strPoint.Split(',');
 
-                    LANNOLOR.Welrilio.SharedComponents.Point2D myPoint = new LANNOLOR.Welrilio.SharedComponents.Point2D(double.Parse(coord[0]), double.Parse(coord[1]));
-                    polyCoord[iCont++] = myPoint;
+                    polyCoord[iCont++] = new LANNOLOR.Welrilio.SharedComponents.Point2D(double.Parse(coord[0]), double.Parse(coord[1]));
                 }
                 //restore to the default culture override language
                 System.Threading.Thread.CurrentThread.CurrentCulture = culDef;
@@ -268,8 +266,6 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             // Leaves the box untouched when the layer service is missing.
             if (_mapLayerService != null)
             {
-                List<string> added = new List<string>();
-                
                 string[] layerNames = _mapLayerService.GetCustomLayerNames();
 
                 sourceLayer.Items.Clear();
@@ -284,10 +280,9 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
                         string ex = Path.GetExtension(sFilesPath).ToLower();
                         if (ext.Contains(ex))
                         {
-                            string lrName = sFilesPath;
                             // Items are full file paths, the form SelectionExists compares against
                             // layer file paths.
-                            sourceLayer.Items.Add(lrName);
+                            sourceLayer.Items.Add(sFilesPath);
                         }
                     }
                 }

@@ -119,10 +119,9 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
        {
            foreach (KeyValuePair<string, List<CommandResultInfo>> d in arg.TableActionMuids)
            {
-               string key = d.Key;
                // Only a sync of the m_StatusCode table refills the network type list. Other tables
                // in the event are ignored.
-               if (key == "m_StatusCode")
+               if (d.Key == "m_StatusCode")
                {
                    _presenter.FillNetworkType(cbNetworkType);
                }

@@ -166,7 +166,6 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
         private void btnConfigFile_Click(object sender, EventArgs e)
         {
             // Open dialog to select configuration file
-            string selectedFile = "";
             var dialog = new OpenFileDialog
             {
                 Filter = Resources.DelineationWizard_xml_files,
@@ -175,8 +174,7 @@ namespace LANNOLOR.Welrilio.Tools.CatchmentUI
             };
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                selectedFile = dialog.FileName;
-                txtConfigFile.Text = selectedFile;
+                txtConfigFile.Text = dialog.FileName;
                 // Loading fills the shared _param in place. Fields not present in the file keep
                 // the values they had before.
                 ParameterUtil.loadUserConfig(_param, txtConfigFile.Text);
